@@ -27,7 +27,7 @@ public class TimerScores : MonoBehaviour
         // A player object named "LION" must exist, or callGameOver throws.
         playerChar = GameObject.Find("LION");
         
-        GssAdSdk.MelrovikAds.destroyBanners();
+        PelderixAdSdk.MelrovikAds.destroyBanners();
               
     }
 
