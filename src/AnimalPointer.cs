@@ -62,7 +62,7 @@ public class AnimalPointer : MonoBehaviour
 					angle-= 90 * Mathf.Deg2Rad;
 					
 					float cos = Mathf.Cos(angle);
-					float sin = Mathf.Sin(angle);
+					float sin = -Mathf.Sin(angle);
 					screenPos = screenCentere + new Vector3(sin * 150,cos * 150,0);
 					// m is the slope used to clip the direction to the border; at sin 0 it is
 					// infinite, and the y case then still gives a finite point.

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Looks up MusicSoundState on "HUDCamera" rather than "MusicObject" as the other screens do.
-/// </summary>
 public class WolfSelectionBehaviour : MonoBehaviour 
 {
 	private MusicSoundState  MSState;
@@ -17,7 +14,7 @@ public class WolfSelectionBehaviour : MonoBehaviour
 void Start () 
 {
 		prevButton.SetActive(false);
-		MSState = GameObject.Find("HUDCamera").GetComponent <MusicSoundState>();
+		MSState = GameObject.Find("MusicObject").GetComponent <MusicSoundState>();
 		// These handlers fire on touch-down through DialogButton events, not NGUI's inspector
 		// callbacks.
 		nextButton.GetComponent<DialogButton>().TouchDown_Click_Event += nextBtnFunction;
