@@ -47,12 +47,7 @@ namespace Host
 		{
 			Time.deltaTime = Time.timeScale / FramesPerSecond;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour b in Running())
-				if (!b.started)
-				{
-					b.started = true;
-					Call(b, "Start", null);
-				}
+			StartPending();
 			foreach (MonoBehaviour b in Running())
 				Call(b, "Update", null);
 			foreach (var invoke in invokes.ToArray())
@@ -72,6 +67,17 @@ namespace Host
 			}
 			if (pendingLevel >= 0)
 				LoadLevel(pendingLevel);
+		}
+
+		/// <summary>Start for the behaviours not yet started; input that arrives after a load waits for this.</summary>
+		public static void StartPending()
+		{
+			foreach (MonoBehaviour b in Running())
+				if (!b.started)
+				{
+					b.started = true;
+					Call(b, "Start", null);
+				}
 		}
 
 		static IEnumerable<MonoBehaviour> Running()
