@@ -71,18 +71,16 @@ public static class Scenes
 		return animation;
 	}
 
-	/// <summary>An AudioSource with a music clip that plays on awake.</summary>
-	static void Music(GameObject go)
+	/// <summary>An AudioSource that plays on awake (music, or a prey's scared cry).</summary>
+	static void PlayOnAwake(GameObject go)
 	{
-		AudioSource source = go.AddComponent<AudioSource>();
-		source.clip = Sound("music", 60);
-		source.Play();
+		go.AddComponent<AudioSource>().Play();
 	}
 
 	static void MusicObject()
 	{
 		GameObject go = Make("MusicObject");
-		Music(go);
+		PlayOnAwake(go);
 		MusicSoundState state = go.AddComponent<MusicSoundState>();
 		state.buttonSound = Sound("click");
 		state.howlSound = Sound("howl", 3);
@@ -97,7 +95,7 @@ public static class Scenes
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		GameObject menu = Make("Menu");
-		Music(menu);
+		PlayOnAwake(menu);
 		levelManage manage = menu.AddComponent<levelManage>();
 		manage.mainCamera = camera;
 		manage.buttonTap = Sound("buttonTap");
@@ -129,7 +127,7 @@ public static class Scenes
 	static void LevelSelection()
 	{
 		GameObject go = Make("LevelSelection");
-		Music(go);
+		PlayOnAwake(go);
 		LevelSelectionBehaviour selection = go.AddComponent<LevelSelectionBehaviour>();
 		selection.totalLevel = 2;
 		selection.levels = new[] { Make("Page1"), Make("Page2", null, 3) };
@@ -167,7 +165,7 @@ public static class Scenes
 		mainCamera.tag = "MainCamera";
 		mainCamera.transform.localRotation = Quaternion.Euler(15, 0, 0);
 		Camera main = mainCamera.AddComponent<Camera>();
-		Music(mainCamera);
+		PlayOnAwake(mainCamera);
 		GameObject videoCam = Make("VideoCam");
 		videoCam.tag = "MainCamera";
 		Camera video = videoCam.AddComponent<Camera>();
@@ -183,7 +181,7 @@ public static class Scenes
 		Make("Next_CButton", levelComplete);
 
 		GameObject gamePlay = Make("GamePlay");
-		Music(gamePlay);
+		PlayOnAwake(gamePlay);
 		GamePlayTapBehaviour tap = gamePlay.AddComponent<GamePlayTapBehaviour>();
 		tap.player = lion;
 		tap.controls = controls;
@@ -257,7 +255,7 @@ public static class Scenes
 			Body(prey.AddComponent<CapsuleCollider>());
 			AnimationClip idle = Clip("idle", 1, WrapMode.Loop), run = Clip("run", 1, WrapMode.Loop);
 			Animate(prey, idle, run, Clip(death, 2)).Play("idle");
-			Music(prey);
+			PlayOnAwake(prey);
 			prey.audio.enabled = false;
 			VicinityCheck vicinity = prey.AddComponent<VicinityCheck>();
 			vicinity.player = lion;

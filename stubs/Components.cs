@@ -171,7 +171,6 @@ namespace UnityEngine
 	/// <summary>Music is a state (playing or paused, and silent while disabled); a one-shot prints one line.</summary>
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		bool playing;
 
 		public bool isPlaying { get { return playing && enabled; } }
