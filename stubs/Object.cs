@@ -179,7 +179,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Animation animation { get { return gameObject.animation; } }
-		public Collider collider { get { return gameObject.collider; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 
 		public void SendMessage(string methodName, object value)
