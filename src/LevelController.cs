@@ -61,9 +61,9 @@ public class LevelController : MonoBehaviour
             LevelComplete.SetActive(true);
             // Needs an object named "UnityAds" in the scene, or Find returns null and this throws.
             GameObject.Find("UnityAds").SendMessage("ShowUnityVideo");
-            // Only the "Level" key is written; unlockedLevel is just read back from
-            // "UnlockedLevel" here.
-            PlayerPrefs.SetInt("Level", 1);
+            // Only the "Level" key is written, and never lowered; unlockedLevel is just read back
+            // from "UnlockedLevel" here.
+            PlayerPrefs.SetInt("Level", Mathf.Max(1, PlayerPrefs.GetInt("Level")));
             StaticVariables.unlockedLevel = PlayerPrefs.GetInt("UnlockedLevel");
         }
 
@@ -76,7 +76,7 @@ public class LevelController : MonoBehaviour
             scoreTime.SetActive(false);
             LevelComplete.SetActive(true);
 			GameObject.Find("UnityAds").SendMessage("ShowUnityVideo");
-            PlayerPrefs.SetInt("Level", 2);
+            PlayerPrefs.SetInt("Level", Mathf.Max(2, PlayerPrefs.GetInt("Level")));
             StaticVariables.unlockedLevel = PlayerPrefs.GetInt("UnlockedLevel");
         }
 
@@ -92,7 +92,7 @@ public class LevelController : MonoBehaviour
 	            scoreTime.SetActive(false);
 	            LevelComplete.SetActive(true);
 	    		GameObject.Find("UnityAds").SendMessage("ShowUnityVideo");
-	            PlayerPrefs.SetInt("Level", 3);
+	            PlayerPrefs.SetInt("Level", Mathf.Max(3, PlayerPrefs.GetInt("Level")));
 	            StaticVariables.unlockedLevel = PlayerPrefs.GetInt("UnlockedLevel");
         	}
         }
@@ -106,7 +106,7 @@ public class LevelController : MonoBehaviour
             scoreTime.SetActive(false);
             LevelComplete.SetActive(true);
 			GameObject.Find("UnityAds").SendMessage("ShowUnityVideo");
-            PlayerPrefs.SetInt("Level", 4);
+            PlayerPrefs.SetInt("Level", Mathf.Max(4, PlayerPrefs.GetInt("Level")));
             StaticVariables.unlockedLevel = PlayerPrefs.GetInt("UnlockedLevel");
         }
 
@@ -119,7 +119,7 @@ public class LevelController : MonoBehaviour
             scoreTime.SetActive(false);
             LevelComplete.SetActive(true);
 			GameObject.Find("UnityAds").SendMessage("ShowUnityVideo");
-            PlayerPrefs.SetInt("Level", 5);
+            PlayerPrefs.SetInt("Level", Mathf.Max(5, PlayerPrefs.GetInt("Level")));
             StaticVariables.unlockedLevel = PlayerPrefs.GetInt("UnlockedLevel");
         }
 
@@ -132,7 +132,7 @@ public class LevelController : MonoBehaviour
             scoreTime.SetActive(false);
             LevelComplete.SetActive(true);
 			GameObject.Find("UnityAds").SendMessage("ShowUnityVideo");
-            PlayerPrefs.SetInt("Level", 6);
+            PlayerPrefs.SetInt("Level", Mathf.Max(6, PlayerPrefs.GetInt("Level")));
             StaticVariables.unlockedLevel = PlayerPrefs.GetInt("UnlockedLevel");
         }
 
@@ -145,7 +145,7 @@ public class LevelController : MonoBehaviour
             scoreTime.SetActive(false);
             LevelComplete.SetActive(true);
 			GameObject.Find("UnityAds").SendMessage("ShowUnityVideo");
-            PlayerPrefs.SetInt("Level", 7);
+            PlayerPrefs.SetInt("Level", Mathf.Max(7, PlayerPrefs.GetInt("Level")));
             StaticVariables.unlockedLevel = PlayerPrefs.GetInt("UnlockedLevel");
         }
 
@@ -158,7 +158,7 @@ public class LevelController : MonoBehaviour
             scoreTime.SetActive(false);
             LevelComplete.SetActive(true);
 			GameObject.Find("UnityAds").SendMessage("ShowUnityVideo");
-            PlayerPrefs.SetInt("Level", 8);
+            PlayerPrefs.SetInt("Level", Mathf.Max(8, PlayerPrefs.GetInt("Level")));
             StaticVariables.unlockedLevel = PlayerPrefs.GetInt("UnlockedLevel");
         }
 
@@ -171,7 +171,7 @@ public class LevelController : MonoBehaviour
             scoreTime.SetActive(false);
             LevelComplete.SetActive(true);
 			GameObject.Find("UnityAds").SendMessage("ShowUnityVideo");
-            PlayerPrefs.SetInt("Level", 9);
+            PlayerPrefs.SetInt("Level", Mathf.Max(9, PlayerPrefs.GetInt("Level")));
             StaticVariables.unlockedLevel = PlayerPrefs.GetInt("UnlockedLevel");
         }
 

@@ -153,10 +153,10 @@ public class LevelSelectionBehaviour : MonoBehaviour
 		if (currentLevel != totalLevel) {
 			MSState.buttonClickSound();
 			// Next stays hidden while the current page slides out. ComesNextToFront shows it
-			// again.
+			// again unless this is the last page.
 			nextbutton.SetActive(false);
 			// Slides the outgoing page off to x = -3 before the index moves on.
-			iTween.MoveTo(levels[currentLevel - 1], iTween.Hash("x", -3, "time", 0.5, "delay", 0, "easeType", "easeOutInExpo"));
+			iTween.MoveTo(levels[currentLevel - 1], iTween.Hash("x", -3, "time", 0.5, "delay", 0, "easeType", "easeInOutExpo"));
 			currentLevel++;
 			// A zero delay still runs after this method returns, so the incoming page uses the
 			// already incremented index.
@@ -183,7 +183,7 @@ public class LevelSelectionBehaviour : MonoBehaviour
 			backbutton.SetActive(false);
 			// The outgoing page leaves to the right (x = 3), the opposite side from
 			// nextBtnFunction.
-			iTween.MoveTo(levels[currentLevel - 1], iTween.Hash("x", 3, "time", 0.5, "delay", 0, "easeType", "easeOutInExpo"));
+			iTween.MoveTo(levels[currentLevel - 1], iTween.Hash("x", 3, "time", 0.5, "delay", 0, "easeType", "easeInOutExpo"));
 			currentLevel--;
 			Invoke("ComesPreviousToFront", 0);
 		}
@@ -198,14 +198,14 @@ public class LevelSelectionBehaviour : MonoBehaviour
 	{
 		// Waits 0.1 s, then brings the new current page to centre (x = 0) over 1 s.
 		iTween.MoveTo(levels[currentLevel - 1], iTween.Hash("x", 0, "time", 1, "delay", 0.1, "easeType", "easeInOutExpo"));
-		nextbutton.SetActive(true);
+		nextbutton.SetActive(currentLevel != totalLevel);
 		
 	}
 	
 	void ComesPreviousToFront()
 	{
-		iTween.MoveTo(levels[currentLevel - 1], iTween.Hash("x", 0, "time", 1, "delay", 0.1, "easeType", "easeOutInExpo"));
-		backbutton.SetActive(true);
+		iTween.MoveTo(levels[currentLevel - 1], iTween.Hash("x", 0, "time", 1, "delay", 0.1, "easeType", "easeInOutExpo"));
+		backbutton.SetActive(currentLevel != 1);
 		
 	}
 	
@@ -232,9 +232,9 @@ public class LevelSelectionBehaviour : MonoBehaviour
 			Application.LoadLevel(StaticVariables.currentLevel);
 		
 		} else if (System.Convert.ToInt32(uibutton.name) == 2) {
-			// Level n (n >= 2) loads only when the saved "Level" equals exactly n-1. Any other
-			// value makes the press do nothing but the click sound.
-			if (PlayerPrefs.GetInt("Level") == 1) {
+			// Level n (n >= 2) loads only when the saved "Level" is at least n-1. A lower value
+			// makes the press do nothing but the click sound.
+			if (PlayerPrefs.GetInt("Level") >= 1) {
 				StaticVariables.currentLevel = System.Convert.ToInt32(uibutton.name) + 1;
 				
 				Application.LoadLevel(System.Convert.ToInt32(uibutton.name) + 1);
@@ -242,50 +242,50 @@ public class LevelSelectionBehaviour : MonoBehaviour
 			}
 		} else if (System.Convert.ToInt32(uibutton.name) == 3) {
 			
-			if (PlayerPrefs.GetInt("Level") == 2) {
+			if (PlayerPrefs.GetInt("Level") >= 2) {
 				StaticVariables.currentLevel = System.Convert.ToInt32(uibutton.name) + 1;
 				
 				Application.LoadLevel(System.Convert.ToInt32(uibutton.name) + 1);
 			}
 		} else if (System.Convert.ToInt32(uibutton.name) == 4) {
-			if (PlayerPrefs.GetInt("Level") == 3) {
+			if (PlayerPrefs.GetInt("Level") >= 3) {
 				StaticVariables.currentLevel = System.Convert.ToInt32(uibutton.name) + 1;
 				Application.LoadLevel(System.Convert.ToInt32(uibutton.name) + 1);
 				
 			}
 		} else if (System.Convert.ToInt32(uibutton.name) == 5) {
-			if (PlayerPrefs.GetInt("Level") == 4) {
+			if (PlayerPrefs.GetInt("Level") >= 4) {
 				StaticVariables.currentLevel = System.Convert.ToInt32(uibutton.name) + 1;
 				Application.LoadLevel(System.Convert.ToInt32(uibutton.name) + 1);
 			}
 		} else if (System.Convert.ToInt32(uibutton.name) == 6) {
-			if (PlayerPrefs.GetInt("Level") == 5) {
+			if (PlayerPrefs.GetInt("Level") >= 5) {
 				StaticVariables.currentLevel = System.Convert.ToInt32(uibutton.name) + 1;
 				
 				Application.LoadLevel(System.Convert.ToInt32(uibutton.name) + 1);
 				
 			}
 		} else if (System.Convert.ToInt32(uibutton.name) == 7) {
-			if (PlayerPrefs.GetInt("Level") == 6) {
+			if (PlayerPrefs.GetInt("Level") >= 6) {
 				StaticVariables.currentLevel = System.Convert.ToInt32(uibutton.name) + 1;
 				Application.LoadLevel(System.Convert.ToInt32(uibutton.name) + 1);
 				
 			}
 		} else if (System.Convert.ToInt32(uibutton.name) == 8) {
-			if (PlayerPrefs.GetInt("Level") == 7) {
+			if (PlayerPrefs.GetInt("Level") >= 7) {
 				StaticVariables.currentLevel = System.Convert.ToInt32(uibutton.name) + 1;
 				Application.LoadLevel(System.Convert.ToInt32(uibutton.name) + 1);
 				
 				
 			}
 		} else if (System.Convert.ToInt32(uibutton.name) == 9) {
-			if (PlayerPrefs.GetInt("Level") == 8) {
+			if (PlayerPrefs.GetInt("Level") >= 8) {
 				StaticVariables.currentLevel = System.Convert.ToInt32(uibutton.name) + 1;
 				Application.LoadLevel(System.Convert.ToInt32(uibutton.name) + 1);
 				
 			}
 		} else if (System.Convert.ToInt32(uibutton.name) == 10) {
-			if (PlayerPrefs.GetInt("Level") == 9) {
+			if (PlayerPrefs.GetInt("Level") >= 9) {
 				StaticVariables.currentLevel = System.Convert.ToInt32(uibutton.name) + 1;
 				Application.LoadLevel(System.Convert.ToInt32(uibutton.name) + 1);
 				
@@ -295,6 +295,7 @@ public class LevelSelectionBehaviour : MonoBehaviour
 	
 	public void backBtnClick()
 	{
+		PelderixAdSdk.MelrovikAds.destroyBanners();
 		MSState.buttonClickSound();
 		// Scene 0 is the screen that Back returns to.
 		Application.LoadLevel(0);

@@ -38,7 +38,7 @@ public class TimerScores : MonoBehaviour
 
         if (myTimer > 0)
         {
-            myTimer -= Time.deltaTime;
+            myTimer = Mathf.Max(myTimer - Time.deltaTime, 0);
 
             // Example: 75.4 s remaining gives 1 minute and 15 seconds, shown as 1:15.
             int minutes = Mathf.FloorToInt(myTimer / 60F);

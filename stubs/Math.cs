@@ -15,6 +15,8 @@ namespace UnityEngine
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Tan(float f) { return (float)Math.Tan(f); }
 		public static float Abs(float f) { return Math.Abs(f); }
+		public static float Max(float a, float b) { return Math.Max(a, b); }
+		public static int Max(int a, int b) { return Math.Max(a, b); }
 	}
 
 	public struct Vector2

@@ -75,6 +75,10 @@ public class LevelTests : Game
 		Find("Main Camera").SendMessage("setKilledValue", 5);
 		Assert.True(Find("LevelComplete").activeSelf);
 		Assert.Equal(4, PlayerPrefs.GetInt("Level"));
+		Load("L1");
+		Find("Main Camera").SendMessage("setKilledValue", 2);
+		Assert.True(Find("LevelComplete").activeSelf);
+		Assert.Equal(4, PlayerPrefs.GetInt("Level"));
 		Load("L10");
 		int before = Output.Length;
 		Find("Main Camera").SendMessage("setKilledValue", 5);

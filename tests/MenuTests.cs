@@ -64,16 +64,19 @@ public class MenuTests : Game
 
 	[Theory]
 	[InlineData(0, "2-lock", "10-lock", "2", "1")]
-	[InlineData(1, "2", "10-lock", "3", "2")]
-	[InlineData(9, "2", "10", "2", "10")]
+	[InlineData(3, "2", "10-lock", "5", "2")]
+	[InlineData(9, "2", "10", null, "10")]
 	public void SavedLevelSetsLockSpritesAndWhichButtonLoads(int saved, string sprite2, string sprite10, string refused, string loads)
 	{
 		PlayerPrefs.SetInt("Level", saved);
 		Load("LevelSelection");
 		Assert.Equal(sprite2, Get<UIButton>("2").normalSprite);
 		Assert.Equal(sprite10, Get<UIButton>("10").normalSprite);
-		Do("tap " + refused);
-		Assert.Equal("LevelSelection", Application.loadedLevelName);
+		if (refused != null)
+		{
+			Do("tap " + refused);
+			Assert.Equal("LevelSelection", Application.loadedLevelName);
+		}
 		Do("tap " + loads);
 		Assert.Equal("L" + loads, Application.loadedLevelName);
 	}
