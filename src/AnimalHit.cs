@@ -57,7 +57,7 @@ public class AnimalHit : MonoBehaviour
 	         // sent after the increment.
 	         MainCam.SendMessage("setKilledValue",killCount);
 	         
-	         scoreTime.SendMessage("setScore",(int)50);
+	         scoreTime.SendMessage("setScore",50);
 	
 	         // Each prey prefab needs a child named "khoon"; without it this line throws and the
 	         // sequence stops half set up.

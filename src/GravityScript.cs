@@ -25,8 +25,7 @@ public class GravityScript : MonoBehaviour {
 			if(hit.transform.tag.Equals("Terrain")) 
 			{	
 				// The ray starts range above, so this y is exactly the hit point on the ground.
-				float y_tmp = dir.y - hit.distance;
-				transform.position = new Vector3(transform.position.x, y_tmp , transform.position.z);	
+				transform.position = new Vector3(transform.position.x, dir.y - hit.distance, transform.position.z);	
 				if(hit.distance<range-0.5)
 				{
 					transform.Translate( Vector3.up);

@@ -186,9 +186,9 @@ public class LevelController : MonoBehaviour
             StaticVariables.isGameComplete = true;
             LevelComplete.SetActive(true);
             nextbutton.SetActive(false);
-            // Level complete must have a child named "Next_CButton", or b is null and this throws.
-            Transform b = LevelComplete.transform.FindChild("Next_CButton");
-            b.gameObject.SetActive(false);
+            // Level complete must have a child named "Next_CButton", or FindChild returns null and
+            // this throws.
+            LevelComplete.transform.FindChild("Next_CButton").gameObject.SetActive(false);
         }
     }
 }

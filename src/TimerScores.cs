@@ -76,9 +76,7 @@ public class TimerScores : MonoBehaviour
 
         score = score +inGameScore;
         StaticVariables.mScore = score ;
-        string a = string.Format("{0}", StaticVariables.mScore);
-
-        scoreLabel.text = a;
+        scoreLabel.text = string.Format("{0}", StaticVariables.mScore);
 
     }
     void callGameOver()
@@ -91,8 +89,7 @@ public class TimerScores : MonoBehaviour
       
       
       	//reset to Zero
-      	string a = string.Format("{0:0}:{1:00}",0,0);
-        myLabel.text = a;
+        myLabel.text = string.Format("{0:0}:{1:00}",0,0);
         
         gameOverPanel.SetActive(true);
         timerPanel.SetActive(false);
