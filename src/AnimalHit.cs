@@ -119,7 +119,7 @@ public class AnimalHit : MonoBehaviour
 	       
 	        
 	        Invoke("playerChangeAnimation",0.85f);
-	        Invoke("playerChaneAni", 1.5f);
+	        Invoke("playerRoar", 1.5f);
 	        Invoke("bloodFall", 0.8f);
 	        Invoke("resumeGame",2.2f);
 	    }
@@ -168,7 +168,7 @@ public class AnimalHit : MonoBehaviour
     {
     	Player.animation.Play("idle");
     }
-    void playerChaneAni()
+    void playerRoar()
     {
     	
     	MSState.howlClickSound();

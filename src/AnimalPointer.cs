@@ -56,20 +56,20 @@ public class AnimalPointer : MonoBehaviour
 					   	screenPos *= -1;
 					}
 					
-					Vector3 screenCentere = new Vector3(Screen.width,Screen.height,0) / 2;
-					screenPos -= screenCentere;
+					Vector3 screenCenter = new Vector3(Screen.width,Screen.height,0) / 2;
+					screenPos -= screenCenter;
 					float angle = Mathf.Atan2(screenPos.y,screenPos.x);
 					angle-= 90 * Mathf.Deg2Rad;
 					
 					float cos = Mathf.Cos(angle);
 					float sin = -Mathf.Sin(angle);
-					screenPos = screenCentere + new Vector3(sin * 150,cos * 150,0);
+					screenPos = screenCenter + new Vector3(sin * 150,cos * 150,0);
 					// m is the slope used to clip the direction to the border; at sin 0 it is
 					// infinite, and the y case then still gives a finite point.
 					float m = cos / sin;
 					
 					// The arrow box is 90% of the half-screen, so arrows stay inside the edges.
-					Vector3 borderAreaScreenCenter = screenCentere * 0.9f;
+					Vector3 borderAreaScreenCenter = screenCenter * 0.9f;
 					
 					if(cos >0)screenPos = new Vector3(borderAreaScreenCenter.y / m, borderAreaScreenCenter.y,0);
 					else screenPos = new Vector3(-borderAreaScreenCenter.y / m, -borderAreaScreenCenter.y,0);
@@ -77,7 +77,7 @@ public class AnimalPointer : MonoBehaviour
 					if(screenPos.x > borderAreaScreenCenter.x)screenPos = new Vector3(borderAreaScreenCenter.x,borderAreaScreenCenter.x * m, 0);
 					else if(screenPos.x < -borderAreaScreenCenter.x)screenPos = new Vector3(-borderAreaScreenCenter.x, -borderAreaScreenCenter.x * m);
 					
-					screenPos += screenCentere;
+					screenPos += screenCenter;
 					rect2 = new Rect(screenPos.x, Screen.height - screenPos.y, 30, 30);
 					pivot = new Vector2(rect2.xMin + rect2.width * 0.5f, rect2.yMin + rect2.height * 0.5f);
 					 GUI.DrawTexture(rect2, targetArrow);

@@ -59,7 +59,7 @@ public class VicinityCheck : MonoBehaviour
         else if(orientChange)
         {
         	
-        	moveAnimalRevesrse();
+        	moveAnimalReverse();
             
         }
         
@@ -122,7 +122,7 @@ public class VicinityCheck : MonoBehaviour
     }
     
     
-    void moveAnimalRevesrse()
+    void moveAnimalReverse()
     {
         if (!isStopTween)
         {
